@@ -93,20 +93,5 @@ namespace SteelShapeInserter.Models
                 Zx = ParseDouble(columns[10]),
             };
         }
-
-        /// <summary>
-        /// A blank or unparseable cell becomes 0.0 instead of throwing, so a bad row still loads
-        /// and yields zero-size geometry downstream.
-        /// </summary>
-        private static double ParseDouble(string value)
-        {
-            // TryParse here uses the current culture, so a machine whose decimal separator is a
-            // comma reads "0.5" differently from one that uses a period.
-            if (double.TryParse(value.Trim(), out double result))
-            {
-                return result;
-            }
-            return 0.0;
-        }
     }
 }
