@@ -45,7 +45,7 @@ namespace SteelShapeInserter.Geometry
             // Text with non-left alignment is placed by AlignmentPoint, so it is set to the same
             // point as Position. The label sits one text height above the insertion point,
             // centered horizontally.
-            var label = new DBText
+            return new DBText
             {
                 TextString = designation,
                 Height = textHeight,
@@ -54,8 +54,6 @@ namespace SteelShapeInserter.Geometry
                 VerticalMode = TextVerticalMode.TextBottom,
                 AlignmentPoint = new Point3d(insertionPoint.X, insertionPoint.Y + textHeight, insertionPoint.Z)
             };
-
-            return label;
         }
     }
 }
